@@ -1,0 +1,161 @@
+using HomeControl.Constants.Enumerations;
+using System;
+using System.Windows.Media;
+
+namespace HomeControl.DataItems
+{
+    /// <summary>
+    /// Row of a device list for display. Setters raise PropertyValueChanged, but only for the
+    /// properties that have backing fields.
+    /// </summary>
+    public class DeviceDataItem
+    {
+        #region Fields and properties
+        public event EventHandler PropertyValueChanged;
+        public DeviceTypeEnum Type
+        {
+            get;
+            set;
+        }
+
+        private ImageSource mModuleImage;
+        public ImageSource ModuleImage
+        {
+            get { return mModuleImage; }
+            set
+            {
+                mModuleImage = value;
+                // The new value, not this instance, is passed as the event sender, so handlers
+                // cannot reach the item through sender.
+                InvokePropertyValueChangedEvent(ModuleImage);
+            }
+        }
+
+        private string mModuleName;
+        public string Name
+        {
+            get { return mModuleName; }
+            set
+            {
+                mModuleName = value;
+                InvokePropertyValueChangedEvent(Name);
+            }
+        }
+
+        /// <summary>
+        /// While set, ActValueString shows a placeholder instead of a stale reading.
+        /// </summary>
+        public bool RequestDataIsActive
+        {
+            get; set;
+        }
+
+        public int Index
+        {
+            get;
+            set;
+        }
+
+        public OperatingModesEnum OperatingModeValue
+        {
+            get;
+            set;
+        }
+
+        private string mOperatingMode;
+        public string OperatingMode
+        {
+            get
+            { return mOperatingMode; }
+            set
+            {
+                mOperatingMode = value;
+                InvokePropertyValueChangedEvent(OperatingMode);
+            }
+        }
+
+        private byte mOutputValue;
+        public byte OutputValue
+        {
+            get { return mOutputValue; }
+            set
+            {
+                mOutputValue = value;
+                InvokePropertyValueChangedEvent(OutputValue);
+            }
+        }
+
+        private double mActualValue;
+        private double mSetValue;
+
+        public double SetValue
+        {
+            get { return mSetValue; }
+            set
+            {
+                mSetValue = value;
+                InvokePropertyValueChangedEvent(SetValue);
+            }
+        }
+
+
+
+        public double ActValue
+        {
+            get { return mActualValue; }
+            set
+            {
+                mActualValue = value;
+                InvokePropertyValueChangedEvent(ActValue);
+            }
+        }
+
+        /// <summary>
+        /// One decimal in the current culture, for example 21.25 may show as "21.3" or "21,3".
+        /// </summary>
+        public string SetValueString
+        {
+            get
+            {
+                return FormattedTemperature(SetValue);
+            }
+        }
+        public string ActValueString
+        {
+            get
+            {
+                if (RequestDataIsActive)
+                {
+                    // Placeholder shown while data is still being requested.
+                    return "--.-";
+                }
+                else
+                {
+                    return FormattedTemperature(ActValue);
+                }
+            }
+        }
+
+        public string OutputValueString
+        {
+            get
+            {
+                // N0 adds group separators; a byte is at most 255, so none appear.
+                return mOutputValue.ToString("N0");
+            }
+        }
+        #endregion Fields and properties
+        #region Methods
+
+        private string FormattedTemperature(double DoubleValue)
+        {
+            return string.Format("{0:N1}", DoubleValue);
+        }
+
+        private void InvokePropertyValueChangedEvent(object Sender)
+        {
+            PropertyValueChanged?.Invoke(Sender, EventArgs.Empty);
+        }
+        #endregion Methods
+    }
+}
