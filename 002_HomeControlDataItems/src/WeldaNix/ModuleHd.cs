@@ -146,7 +146,7 @@ namespace HomeControl.DataItems.WeldaNix
         {
             try
             {
-                UpdateStatus?.Invoke(new ModuleChangedStateEventArgs(DeviceTypeEnum.hd, Properties.CommError, DeviceName, Address, PropertyName));
+                UpdateStatus?.Invoke(new ModuleChangedStateEventArgs(DeviceTypeEnum.hd, Properties.CommError, DeviceName, Address, PropertyName), null);
             }
             catch (Exception eventEx)
             {

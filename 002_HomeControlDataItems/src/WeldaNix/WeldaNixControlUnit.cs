@@ -118,7 +118,7 @@ namespace HomeControl.DataItems.WeldaNix
             // stops a property from being set.
             try
             {
-                UpdateStatus?.Invoke(new ModuleChangedStateEventArgs(DeviceTypeEnum.controlUnit, false, cmName, 0x00, propertyName));
+                UpdateStatus?.Invoke(new ModuleChangedStateEventArgs(DeviceTypeEnum.controlUnit, false, cmName, 0x00, propertyName), null);
             }
             catch (Exception eventEx)
             {
