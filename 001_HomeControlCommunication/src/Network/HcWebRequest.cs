@@ -4,7 +4,7 @@ using System.Net;
 
 namespace HomeControl.Communication.Network
 {
-    class HcWebRequest
+    public class HcWebRequest
     {
         private const string cmCmUriHead = "http://";
         /// <summary>
@@ -13,7 +13,7 @@ namespace HomeControl.Communication.Network
         /// </summary>
         private const int cmCmTimeOutInSeconds = 5000;
 
-        internal string GetResponseFromDevice(string IpAddress, int PortNumber, string CommandParameters)
+        public string GetResponseFromDevice(string IpAddress, int PortNumber, string CommandParameters)
         {
             string ResponseFromDevice = string.Empty;
 
