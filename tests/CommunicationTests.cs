@@ -30,18 +30,26 @@ namespace HomeControl.Tests
             device.Start();
             Task.Run(() =>
             {
-                HttpListenerContext context = device.GetContext();
-                byte[] reply = Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath.Trim('/') + "\r\nt=21.5\r\nrh=40\r\n");
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
+                while (true)
+                {
+                    HttpListenerContext context = device.GetContext();
+                    byte[] reply = Encoding.ASCII.GetBytes(context.Request.Url.AbsolutePath.Trim('/') + "\r\nt=21.5\r\nrh=40\r\n");
+                    context.Response.ContentLength64 = reply.Length;
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                }
             });
 
-            string response = new HcWebRequest().GetResponseFromDevice("127.0.0.1", port, "/sendcurrentvalues");
+            // Three queries in a row: each must give its connection back for the next one.
+            string[] responses = Enumerable.Range(0, 3).Select(i => new HcWebRequest().GetResponseFromDevice("127.0.0.1", port, "/sendcurrentvalues")).ToArray();
             device.Stop();
-            CsvDataItem item = new CsvParser().GetCsvDataFromString(response);
 
-            Assert.Equal("sendcurrentvalues", item.Name);
-            Assert.Equal(new[] { "t=21.5", "rh=40" }, item.Data.Select(f => f.FieldName + "=" + f.Value));
+            Assert.All(responses, response =>
+            {
+                CsvDataItem item = new CsvParser().GetCsvDataFromString(response);
+                Assert.Equal("sendcurrentvalues", item.Name);
+                Assert.Equal(new[] { "t=21.5", "rh=40" }, item.Data.Select(f => f.FieldName + "=" + f.Value));
+            });
         }
 
         [Fact]

@@ -59,8 +59,8 @@ namespace HomeControl.Communication.Network
                 WebRequest toDeviceWebRequest = WebRequest.Create(Uri);
                 toDeviceWebRequest.Timeout = cmCmTimeOutInSeconds;
 
-                WebResponse toDeviceWebResponse = toDeviceWebRequest.GetResponse();
-                ResponseFromDevice = ConvertStreamToString(toDeviceWebResponse.GetResponseStream());
+                using (WebResponse toDeviceWebResponse = toDeviceWebRequest.GetResponse())
+                    ResponseFromDevice = ConvertStreamToString(toDeviceWebResponse.GetResponseStream());
             }
             catch (System.Exception) { }
 
