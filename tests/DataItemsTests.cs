@@ -119,6 +119,7 @@ namespace HomeControl.Tests
             ConfigurationDataItem read = (ConfigurationDataItem)serializer.ReadObject(stream);
 
             Assert.Equal("Kitchen", read.Cj.Hd.Single().DeviceName);
+            Assert.Equal($"{0.0:N1}", read.Cj.Hd.Single().ActTempString);
             Assert.Equal("Prg.22", read.Cj.Programs[21].Name);
             Assert.Equal(18, read.Cj.Programs[21].Days[6].Steps[5].Temperature);
             Assert.True(read.Cj.Pk.Enable);

@@ -81,7 +81,7 @@ namespace HomeControl.DataItems.WeldaNix
             get
             {
                 // Placeholder while a status request is still open. Needs CommunicationTags to be
-                // set, which the constructor does.
+                // set, which the constructor and loading do.
                 if (CommunicationTags.RequestStatus)
                 {
                     return "--.-";
@@ -125,6 +125,15 @@ namespace HomeControl.DataItems.WeldaNix
             // Properties must be set before any other notifying setter, because OnUpdateStatus
             // reads Properties.CommError.
             Properties = new EbModuleProperties();
+            CommunicationTags = new CommunicationTags();
+        }
+
+        /// <summary>
+        /// The serializer skips the constructor, so loading sets the runtime tags here.
+        /// </summary>
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
             CommunicationTags = new CommunicationTags();
         }
 
