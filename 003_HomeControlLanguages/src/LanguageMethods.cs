@@ -151,9 +151,8 @@ namespace HomeControl.Languages
       catch (Exception exc)
       {
         Console.WriteLine(exc.Message);
+        throw;
       }
-      // Runs even when saving to the registry failed, so the thread culture can differ from what
-      // was persisted.
       SetCultureInfoInCurrentThread(NoveCultureInfo);
     }
     /// <summary>
@@ -271,12 +270,10 @@ namespace HomeControl.Languages
       catch (Exception exc)
       {
         Console.WriteLine(exc.Message);
+        throw;
       }
       return RecordList;
     }
-    /// <summary>
-    /// If loading the resource set fails, the enumerator is null and this throws.
-    /// </summary>
     private static int DictionaryLength(LanguageNamesEnum Language)
     {
       IDictionaryEnumerator RecordList = GetDictionary(Language);
