@@ -25,9 +25,7 @@ namespace HomeControl.DataItems
             set
             {
                 mModuleImage = value;
-                // The new value, not this instance, is passed as the event sender, so handlers
-                // cannot reach the item through sender.
-                InvokePropertyValueChangedEvent(ModuleImage);
+                InvokePropertyValueChangedEvent(this);
             }
         }
 
@@ -38,7 +36,7 @@ namespace HomeControl.DataItems
             set
             {
                 mModuleName = value;
-                InvokePropertyValueChangedEvent(Name);
+                InvokePropertyValueChangedEvent(this);
             }
         }
 
@@ -70,7 +68,7 @@ namespace HomeControl.DataItems
             set
             {
                 mOperatingMode = value;
-                InvokePropertyValueChangedEvent(OperatingMode);
+                InvokePropertyValueChangedEvent(this);
             }
         }
 
@@ -81,7 +79,7 @@ namespace HomeControl.DataItems
             set
             {
                 mOutputValue = value;
-                InvokePropertyValueChangedEvent(OutputValue);
+                InvokePropertyValueChangedEvent(this);
             }
         }
 
@@ -94,7 +92,7 @@ namespace HomeControl.DataItems
             set
             {
                 mSetValue = value;
-                InvokePropertyValueChangedEvent(SetValue);
+                InvokePropertyValueChangedEvent(this);
             }
         }
 
@@ -106,7 +104,7 @@ namespace HomeControl.DataItems
             set
             {
                 mActualValue = value;
-                InvokePropertyValueChangedEvent(ActValue);
+                InvokePropertyValueChangedEvent(this);
             }
         }
 
