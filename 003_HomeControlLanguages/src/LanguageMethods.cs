@@ -24,8 +24,8 @@ namespace HomeControl.Languages
       Deutsch = 1,
       Czech = 2
     }
-    private const string cmCmAssemlbyName = "Languages";
-    private const string cmCmResourceName = "HomeControl.Languages.Language";
+    private const string cmAssemblyName = "Languages";
+    private const string cmResourceName = "HomeControl.Languages.Language";
     /// <summary>
     /// A relay that is on shows a fixed check mark in every language; only the off state is
     /// translated.
@@ -122,8 +122,8 @@ namespace HomeControl.Languages
     {
       CultureInfo Culture = CurrentCultureInfo;
 
-      System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load(cmCmAssemlbyName);
-      ResourceManager rs = new ResourceManager(cmCmResourceName, Assembler);
+      System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load(cmAssemblyName);
+      ResourceManager rs = new ResourceManager(cmResourceName, Assembler);
       return rs.GetString(NazevResStringu, Culture);
     }
     /// <summary>
@@ -260,8 +260,8 @@ namespace HomeControl.Languages
       IDictionaryEnumerator RecordList = null;
       try
       {
-        System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load(cmCmAssemlbyName);
-        ResourceManager rs = new ResourceManager(cmCmResourceName, Assembler);
+        System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load(cmAssemblyName);
+        ResourceManager rs = new ResourceManager(cmResourceName, Assembler);
         CultureInfo Culture = GetCultureInfo(Language);
         // The flags load the set if needed and fall back to parent cultures, so a missing
         // translation set can still return entries.

@@ -6,12 +6,11 @@ namespace HomeControl.Communication.Network
 {
     public class HcWebRequest
     {
-        private const string cmCmUriHead = "http://";
+        private const string cmUriHead = "http://";
         /// <summary>
-        /// Used directly as WebRequest.Timeout, which is in milliseconds, so this is 5 seconds per
-        /// attempt.
+        /// WebRequest.Timeout of each attempt: 5 seconds.
         /// </summary>
-        private const int cmCmTimeOutInSeconds = 5000;
+        private const int cmTimeOutInMilliseconds = 5000;
 
         public string GetResponseFromDevice(string IpAddress, int PortNumber, string CommandParameters)
         {
@@ -23,7 +22,7 @@ namespace HomeControl.Communication.Network
                 // out.
                 for (int i = 0; i < 5; i++)
                 {
-                    string Uri = string.Format("{0}{1}:{2}{3}", cmCmUriHead, IpAddress, PortNumber, CommandParameters);
+                    string Uri = string.Format("{0}{1}:{2}{3}", cmUriHead, IpAddress, PortNumber, CommandParameters);
                     ResponseFromDevice = GetDeviceResponse(Uri);
 
                     // Only an empty reply triggers a retry; inner failures are swallowed and
@@ -57,7 +56,7 @@ namespace HomeControl.Communication.Network
             try
             {
                 WebRequest toDeviceWebRequest = WebRequest.Create(Uri);
-                toDeviceWebRequest.Timeout = cmCmTimeOutInSeconds;
+                toDeviceWebRequest.Timeout = cmTimeOutInMilliseconds;
 
                 using (WebResponse toDeviceWebResponse = toDeviceWebRequest.GetResponse())
                     ResponseFromDevice = ConvertStreamToString(toDeviceWebResponse.GetResponseStream());
