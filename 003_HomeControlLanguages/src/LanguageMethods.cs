@@ -122,8 +122,8 @@ namespace HomeControl.Languages
     {
       CultureInfo Culture = CurrentCultureInfo;
 
-      System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load(cmAssemblyName);
-      ResourceManager rs = new ResourceManager(cmResourceName, Assembler);
+      System.Reflection.Assembly ResourceAssembly = System.Reflection.Assembly.Load(cmAssemblyName);
+      ResourceManager rs = new ResourceManager(cmResourceName, ResourceAssembly);
       return rs.GetString(NazevResStringu, Culture);
     }
     /// <summary>
@@ -244,9 +244,9 @@ namespace HomeControl.Languages
     /// </summary>
     private static DictionaryEntry[] GetDictionaryData(LanguageNamesEnum Language)
     {
-      int CzRecordsCount = DictionaryLength(Language);
+      int RecordsCount = DictionaryLength(Language);
       IDictionaryEnumerator RecordList = GetDictionary(Language);
-      DictionaryEntry[] Array = new DictionaryEntry[CzRecordsCount];
+      DictionaryEntry[] Array = new DictionaryEntry[RecordsCount];
       int Index = 0;
       while (RecordList.MoveNext())
       {
@@ -260,8 +260,8 @@ namespace HomeControl.Languages
       IDictionaryEnumerator RecordList = null;
       try
       {
-        System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load(cmAssemblyName);
-        ResourceManager rs = new ResourceManager(cmResourceName, Assembler);
+        System.Reflection.Assembly ResourceAssembly = System.Reflection.Assembly.Load(cmAssemblyName);
+        ResourceManager rs = new ResourceManager(cmResourceName, ResourceAssembly);
         CultureInfo Culture = GetCultureInfo(Language);
         // The flags load the set if needed and fall back to parent cultures, so a missing
         // translation set can still return entries.
@@ -309,11 +309,11 @@ namespace HomeControl.Languages
       }
       for (int Index = 0; Index < MasterDictionary.Length; Index++)
       {
-        DictionaryEntry EnRecord = MasterDictionary[Index];
+        DictionaryEntry MasterRecord = MasterDictionary[Index];
         bool Nalezeno = false;
         foreach (DictionaryEntry item in SlaveDictionary)
         {
-          if (item.Key.ToString() == EnRecord.Key.ToString())
+          if (item.Key.ToString() == MasterRecord.Key.ToString())
           {
             Nalezeno = true;
             break;
@@ -321,7 +321,7 @@ namespace HomeControl.Languages
         }
         if (!Nalezeno)
         {
-          Message = string.Format("V {0} CHYBÍ KLÍČ : {1}", SlaveName, EnRecord.Key);
+          Message = string.Format("V {0} CHYBÍ KLÍČ : {1}", SlaveName, MasterRecord.Key);
           break;
         }
       }

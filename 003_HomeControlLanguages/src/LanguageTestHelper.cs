@@ -22,9 +22,9 @@ namespace HomeControl.Languages
     public string ValidateDicitonary()
     {
       string Message = string.Empty;
-      DictionaryEntry[] CzechRecordList = GetDicitonary(NazevJazyka.Cz);
-      DictionaryEntry[] GermanRecordList = GetDicitonary(NazevJazyka.De);
-      DictionaryEntry[] EnglishRecordList = GetDicitonary(NazevJazyka.En);
+      DictionaryEntry[] CzechRecordList = GetDictionaryData(NazevJazyka.Cz);
+      DictionaryEntry[] GermanRecordList = GetDictionaryData(NazevJazyka.De);
+      DictionaryEntry[] EnglishRecordList = GetDictionaryData(NazevJazyka.En);
 
       //test right dictionaries for 'empty' value
       foreach (DictionaryEntry item in CzechRecordList)
@@ -102,7 +102,7 @@ namespace HomeControl.Languages
     /// The count and the entries come from two separate enumerations; a larger second pass would
     /// overflow the array.
     /// </summary>
-    private DictionaryEntry[] GetDicitonary(NazevJazyka jazyk)
+    private DictionaryEntry[] GetDictionaryData(NazevJazyka jazyk)
     {
       int RecordsCount = this.RecordsCount(jazyk);
       IDictionaryEnumerator RecordList = GetDictionary(jazyk);
@@ -173,8 +173,8 @@ namespace HomeControl.Languages
     /// </summary>
     private IDictionaryEnumerator GetDictionary(NazevJazyka jazyk)
     {
-      System.Reflection.Assembly Assembler = System.Reflection.Assembly.Load("Languages");
-      ResourceManager rs = new ResourceManager("HomeControl.Languages.Language", Assembler);
+      System.Reflection.Assembly ResourceAssembly = System.Reflection.Assembly.Load("Languages");
+      ResourceManager rs = new ResourceManager("HomeControl.Languages.Language", ResourceAssembly);
       CultureInfo Culture = null;
       if (jazyk == NazevJazyka.Cz)
         Culture = new CultureInfo("cs-CZ");

@@ -58,8 +58,8 @@ namespace HomeControl.Communication.Network
                 WebRequest toDeviceWebRequest = WebRequest.Create(Uri);
                 toDeviceWebRequest.Timeout = cmTimeOutInMilliseconds;
 
-                using (WebResponse toDeviceWebResponse = toDeviceWebRequest.GetResponse())
-                    ResponseFromDevice = ConvertStreamToString(toDeviceWebResponse.GetResponseStream());
+                using (WebResponse fromDeviceWebResponse = toDeviceWebRequest.GetResponse())
+                    ResponseFromDevice = ConvertStreamToString(fromDeviceWebResponse.GetResponseStream());
             }
             catch (System.Exception) { }
 

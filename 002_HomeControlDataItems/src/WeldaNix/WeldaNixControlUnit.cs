@@ -18,7 +18,7 @@ namespace HomeControl.DataItems.WeldaNix
 
         protected bool _RevisionIsRequired;
         protected bool _BatteryLow;
-        protected bool _TransferIsActive;
+        protected bool _TransmissionIsActive;
         protected bool _VacationModeIsActive;
 
         protected DateTime _VacationEnd;
@@ -281,17 +281,17 @@ namespace HomeControl.DataItems.WeldaNix
         {
             get
             {
-                ControlUnitTypeEnum libControlUnitTypeTmp = ControlUnitTypeEnum.undefined;
+                ControlUnitTypeEnum controlUnitType = ControlUnitTypeEnum.undefined;
                 switch (TypCj)
                 {
                     case 0:
-                        libControlUnitTypeTmp = ControlUnitTypeEnum.php;
+                        controlUnitType = ControlUnitTypeEnum.php;
                         break;
                     case 1:
-                        libControlUnitTypeTmp = ControlUnitTypeEnum.phm;
+                        controlUnitType = ControlUnitTypeEnum.phm;
                         break;
                 }
-                return libControlUnitTypeTmp;
+                return controlUnitType;
             }
         }
 
@@ -304,14 +304,14 @@ namespace HomeControl.DataItems.WeldaNix
             get
             {
                 string name = "?";
-                DataItemDefinitions libDataItemDefinitionsTmp = new DataItemDefinitions();
+                DataItemDefinitions dataItemDefinitions = new DataItemDefinitions();
                 switch (CjType)
                 {
                     case ControlUnitTypeEnum.php:
-                        name = libDataItemDefinitionsTmp.CjNames[0];
+                        name = dataItemDefinitions.CjNames[0];
                         break;
                     case ControlUnitTypeEnum.phm:
-                        name = libDataItemDefinitionsTmp.CjNames[1];
+                        name = dataItemDefinitions.CjNames[1];
                         break;
                 }
 
@@ -367,10 +367,10 @@ namespace HomeControl.DataItems.WeldaNix
         [IgnoreDataMember]
         public bool TransmissionIsActive
         {
-            get { return _TransferIsActive; }
+            get { return _TransmissionIsActive; }
             set
             {
-                _TransferIsActive = value;
+                _TransmissionIsActive = value;
                 OnUpdateStatus(nameof(TransmissionIsActive));
             }
         }
