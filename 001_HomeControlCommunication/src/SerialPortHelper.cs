@@ -18,10 +18,9 @@ namespace HomeControl.Communication
 
                 for (int i = 0; i < SerialPorts.Length; i++)
                 {
-                    string port = ports[i];
                     // Objects are built with 9600 baud, no parity, 8 data bits but not opened;
                     // callers must open them to use the port.
-                    SerialPorts[i] = new SerialPort(port, 9600, Parity.None, 8);
+                    SerialPorts[i] = new SerialPort(ports[i], 9600, Parity.None, 8);
                 }
                 return SerialPorts;
             }

@@ -26,7 +26,7 @@ namespace HomeControl.DataItems
         {
             get
             {
-                if (Cj.Programs.ToList().Where(I => I.Init == true).ToList().Count() > 0)
+                if (Cj.Programs.Where(I => I.Init == true).Count() > 0)
                 {
                     return false;
                 }
